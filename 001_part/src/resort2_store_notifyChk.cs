@@ -30,7 +30,7 @@ public class resort2_store_notifyChk : MonoBehaviour
 	{
 		for(int i=0;i<level_chk.Length;i++)
 		{
-			if(home_script.mode3_level_no==level_chk[i])
+			if(home_script.mode4_level_no==level_chk[i])
 			{
 				// The flag is set before showing, so each level's popup appears only once.
 				if(!PlayerPrefsX.GetBool("resort2_notification_"+level_chk[i]))

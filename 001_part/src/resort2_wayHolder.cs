@@ -459,7 +459,7 @@ public class resort2_wayHolder : MonoBehaviour {
 		}else if(move_tosofa){
 			if(ps_obj.sofa1_request_customer==this.name){
 				if(GameObject.Find("sofa30")!=null && GameObject.Find("WaypointsHolder").GetComponent<resort2_wayPointHolder>().destination_point_name==GameObject.Find("sofa30").GetComponent<resort2_sofa>().counter_number.ToString()){
-					GameObject.Find("sofa30").GetComponent<resort_sofa>().OnMouseDown();
+					GameObject.Find("sofa30").GetComponent<resort2_sofa>().OnMouseDown();
 				}
 			}else {
 				if(GameObject.Find("sofa31")!=null && GameObject.Find("WaypointsHolder").GetComponent<resort2_wayPointHolder>().destination_point_name==GameObject.Find("sofa31").GetComponent<resort2_sofa>().counter_number.ToString()){
