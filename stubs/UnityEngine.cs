@@ -616,7 +616,7 @@ namespace UnityEngine
 			{
 				if (c.done) continue;
 				if (c.owner.destroyed || !c.owner.gameObject.activeInHierarchy) { c.done = true; continue; }
-				if (frameCount >= c.resumeFrame && Time.time >= c.resumeAt) Step(c);
+				if (frameCount >= c.resumeFrame && Time.time + 0.001f >= c.resumeAt) Step(c);
 			}
 			coroutines.RemoveAll(c => c.done);
 			EndFrame();
