@@ -12,7 +12,8 @@ using UnityEngine;
 ///   wait SECONDS         lets game time run
 ///   focus                the app regains focus
 ///   quit
-/// Options: --data DIR (where the prefs, cloud save and notifications live), --oreo (notifications blocked).
+/// Options: --data DIR (where the prefs, cloud save and notifications live), --oreo (notifications
+/// blocked), --seed N (the same guests every run).
 /// </summary>
 public static class Program
 {
@@ -22,6 +23,8 @@ public static class Program
 		int data = Array.IndexOf(args, "--data");
 		Host.Reset(data >= 0 ? Path.GetFullPath(args[data + 1]) : Path.Combine(Environment.CurrentDirectory, "save-data"));
 		com.games.apps.main.MainPanelActivity.notificationsBlocked = args.Contains("--oreo");
+		int seed = Array.IndexOf(args, "--seed");
+		if (seed >= 0) UnityEngine.Random.InitState(int.Parse(args[seed + 1]));
 		Console.WriteLine("level " + level + ", data in " + Application.persistentDataPath);
 		Scenes.Boot(level);
 		ScreenPrinter screen = new ScreenPrinter();

@@ -54,3 +54,65 @@ public abstract class Play
 
 	protected static string LabelText(string path) { return Find(path).GetComponent<UILabel>().text; }
 }
+
+/// <summary>
+/// Play starts from the upgrade screen, as a player would: close the briefing, press play.
+/// </summary>
+public abstract class GamePlay : Play
+{
+	protected resort2_customer_manager manager;
+	protected resort2_Level_manager table;
+	protected resort2_player player;
+
+	protected void StartLevel(int level)
+	{
+		Scenes.Boot(level);
+		Button("UI Root", "close_brief1");
+		Host.Run(0.5f);
+		Button("UI Root", "start_game");
+		Host.Run(1f);
+		Assert.Equal("resort2_gameplay", Application.loadedLevelName);
+		manager = Host.FindComponent<resort2_customer_manager>();
+		table = manager.GetComponent<resort2_Level_manager>();
+		player = Host.FindComponent<resort2_player>();
+	}
+
+	// Guests come in this order of types (1 normal, 2 sofa, 3 couple) with these order counts.
+	protected void NextGuests(int[] types, int[] orders, params string[] items)
+	{
+		table.custType.InsertRange(0, types);
+		table.custOrderNO.InsertRange(0, orders);
+		table.custItemNO.InsertRange(0, items);
+	}
+
+	protected static void Until(Func<bool> done, float seconds = 40f)
+	{
+		for (float t = 0; t < seconds && !done(); t += Host.frameSeconds) Host.Frame();
+		Assert.True(done());
+	}
+
+	protected static resort2_customer Guest(string name) { return Find(name).GetComponent<resort2_customer>(); }
+
+	protected static bool Asks(string guest, string item)
+	{
+		resort2_customer c = Find(guest)?.GetComponent<resort2_customer>();
+		return c != null && c.requesting_item && c.food_req_list[0] == item;
+	}
+
+	// The next guest at reception gets the room; returns its name once it asks for its bag.
+	protected string CheckIn(string room)
+	{
+		Until(() => manager.customer_onreception.Count > 0 && Find("room_black_screen") != null);
+		string guest = manager.customer_onreception[0];
+		Tap(room);
+		Until(() => Guest(guest).requesting_item);
+		return guest;
+	}
+
+	// Taps in order, then lets the player walk them all.
+	protected void Trips(params string[] taps)
+	{
+		foreach (string tap in taps) Tap(tap);
+		Until(() => player.Food_counter_name_list.Count == 0 && Host.FindComponent<resort2_wayPointHolder>().destination_point_name == string.Empty);
+	}
+}

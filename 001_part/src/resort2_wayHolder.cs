@@ -638,7 +638,7 @@ public class resort2_wayHolder : MonoBehaviour {
 			}else {
 				// Only the head of the exit queue is removed here, together with its child if it
 				// has one. queue_update is then restarted so the rest of the queue moves up.
-				if(cust_manage_obj.customer_onexit_counter[0].name==this.name){
+				if(cust_manage_obj.customer_onexit_counter.Count>0 && cust_manage_obj.customer_onexit_counter[0].name==this.name){
 					cust_manage_obj.customer_onexit_counter.RemoveAt(0);
 					if(customer_child!=null){
 						cust_manage_obj.customer_onexit_counter.Remove(customer_child);
