@@ -30,7 +30,7 @@ public static class Program
 		ScreenPrinter screen = new ScreenPrinter();
 		screen.Print();
 		string line;
-		while (!Application.quitRequested && (line = Console.ReadLine()) != null)
+		while (!Application.quitRequested && (line = Console.In.ReadLine()) != null)
 		{
 			string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0 || words[0].StartsWith("#")) continue;
