@@ -47,8 +47,6 @@ public static partial class Scenes
 		request.AddComponent<BoxCollider>().enabled = false;
 		Child(guest, "sitting_anim", false);
 		resort2_customer customer = guest.AddComponent<resort2_customer>();
-		customer.char_image1 = Art(custName + "_front");
-		customer.char_image2 = Art(custName + "_back");
 		customer.request_item = request;
 		customer.img_go = img;
 		customer.cust_name = custName;
@@ -59,12 +57,8 @@ public static partial class Scenes
 		holder.CustomerBar = bar;
 		holder.wait_time = 20f;
 		holder.img_go = img;
-		holder.happy_smile = Art("happy_smile");
-		holder.normal_smile = Art("normal_smile");
-		holder.sad_smile = Art("sad_smile");
-		holder.happy_bar = Art("happy_bar");
-		holder.normal_bar = Art("normal_bar");
-		holder.sad_bar = Art("sad_bar");
+		Blank(customer);
+		Blank(holder);
 		guest.AddComponent<resort2_waymover>().enabled = false;
 		return guest;
 	}
@@ -172,12 +166,7 @@ public static partial class Scenes
 		ps.player_cart = Child(pImg, "cart");
 		ps.hand_full_anim = handFull;
 		ps.bill_img = Child(player, "bill_img");
-		ps.cart1_front = Art("cart1_front");
-		ps.cart1_back = Art("cart1_back");
-		ps.cart2_front = Art("cart2_front");
-		ps.cart2_back = Art("cart2_back");
-		ps.cart3_front = Art("cart3_front");
-		ps.cart3_back = Art("cart3_back");
+		Blank(ps);
 		ps.all_rooms = allRooms;
 		ps.room_black_screen = blackScreen;
 
@@ -188,8 +177,7 @@ public static partial class Scenes
 		GameObject manager = Root("customer_manager");
 		manager.AddComponent<resort2_Level_manager>();
 		resort2_customer_manager guests = manager.AddComponent<resort2_customer_manager>();
-		guests.cash_img = Art("cash");
-		guests.invoice_img = Art("invoice");
+		Blank(guests);
 		guests.normal_customer = new List<GameObject> { Guest("guest_tom", "tom", "normal", bar), Guest("guest_lily", "lily", "normal", bar), Guest("guest_max", "max", "vip", bar) };
 		guests.normal_sofa = new List<GameObject> { Guest("sofa_kari", "kari", "normal", bar), Guest("sofa_bob", "bob", "normal", bar) };
 		guests.couple_cutsomers = new List<GameObject> { Guest("couple_ann", "ann", "normal", bar), Guest("couple_joe", "joe", "normal", bar), Guest("couple_vip", "sam", "vip", bar) };

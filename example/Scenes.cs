@@ -31,6 +31,17 @@ public static partial class Scenes
 
 	internal static Sprite Art(string name) { return new Sprite(name); }
 
+	// Missing art: every sprite and clip field left empty gets a blank placeholder named after it.
+	internal static T Blank<T>(T component) where T : Component
+	{
+		foreach (var f in component.GetType().GetFields().Where(f => f.GetValue(component) == null))
+		{
+			if (f.FieldType == typeof(Sprite)) f.SetValue(component, Art(f.Name));
+			else if (f.FieldType == typeof(AudioClip)) f.SetValue(component, new AudioClip(f.Name));
+		}
+		return component;
+	}
+
 	// Finds or makes the child at a path such as "Panel/type3/star1".
 	internal static GameObject Child(GameObject parent, string path, bool active = true)
 	{
@@ -79,9 +90,7 @@ public static partial class Scenes
 	{
 		GameObject logic = Root("gamelogic");
 		logic.AddComponent<AudioSource>();
-		SoundHandler sound = logic.AddComponent<SoundHandler>();
-		foreach (var f in typeof(SoundHandler).GetFields().Where(f => f.FieldType == typeof(AudioClip)))
-			f.SetValue(sound, new AudioClip(f.Name));
+		Blank(logic.AddComponent<SoundHandler>());
 		logic.AddComponent<gamelogic_engine>();
 		logic.AddComponent<saveDATA>();
 	}
@@ -92,7 +101,7 @@ public static partial class Scenes
 		resort2_shine_home shine = home.AddComponent<resort2_shine_home>();
 		shine.shine = Child(home, "shine", false);
 		shine.shine.AddComponent<UI2DSprite>();
-		shine.initial_img = Art("shine");
+		Blank(shine);
 	}
 
 	// The upgrade screen; counterN follows resort2_store's slot order (Food1-6, room1-6, decor, player).
@@ -136,13 +145,11 @@ public static partial class Scenes
 			Text(counter, "timer_on/timer_value");
 			Child(counter, "timer_on", false);
 			Child(counter, "upgrade_effect_particle", false);
-			resort2_upgrade_detail detail = counter.AddComponent<resort2_upgrade_detail>();
+			resort2_upgrade_detail detail = Blank(counter.AddComponent<resort2_upgrade_detail>());
 			detail.counter_name = counterNames[i - 1];
 			detail.max_upgrade = max;
 			detail.upgrade_amount_arr = new[] { 100 + 20 * i, 300 + 40 * i, 0, 0 };
 			detail.gems_arr = new[] { 3, 5, 0, 0 };
-			detail.green_bar = detail.green_bar2 = detail.green_bar3 = detail.green_bar4 = Art("green_bar");
-			detail.yellow_bar = detail.yellow_bar2 = detail.yellow_bar3 = detail.yellow_bar4 = Art("yellow_bar");
 		}
 		foreach (string room in new[] { "room14", "room16", "room18", "room19" })
 			Tappable(Child(Root(room), "GameObject"));
@@ -188,8 +195,6 @@ public static partial class Scenes
 		upgrade.First_upgrade = Arts("first_upgrade", counterNames.Length);
 		upgrade.second_upgrade = Arts("second_upgrade", counterNames.Length);
 		upgrade.third_upgrade = Arts("third_upgrade", counterNames.Length);
-		upgrade.star_enable = Art("star_enable");
-		upgrade.star_disable = Art("star_disable");
 		upgrade.Upgrade_Text1 = Label(prompt, "Panel/text1");
 		upgrade.Upgrade_Text2 = Label(prompt, "Panel/text2");
 		upgrade.home_btn = Child(baseUi, "home_btn");
@@ -200,6 +205,7 @@ public static partial class Scenes
 		upgrade.INAppHandler = inApp;
 		upgrade.foodCounter = new[] { "counter1", "counter2", "counter3", "counter5" }.Select(c => Child(counters, c)).ToArray();
 		upgrade.notify_panel = notify;
+		Blank(upgrade);
 		resort2_store_notifyChk notifyChk = ui.AddComponent<resort2_store_notifyChk>();
 		notifyChk.notify_panel = notify;
 		notifyChk.all_img = Arts("unlock_notice", 10);

@@ -153,7 +153,7 @@ public class AppTests : Play
 		GameObject shine = Host.FindComponent<resort2_shine_home>().shine;
 		Host.Run(5.1f);
 		Assert.True(shine.activeSelf);
-		Assert.Equal("shine", shine.GetComponent<UI2DSprite>().sprite2D.name);
+		Assert.Equal("initial_img", shine.GetComponent<UI2DSprite>().sprite2D.name);
 		Host.Run(0.5f);
 		Assert.False(shine.activeSelf);
 		Host.Run(5f);

@@ -103,7 +103,7 @@ public class GuestTests : GamePlay
 		Until(() => Find("rooms/room13/garbage") != null, 1f);
 		Until(() => Find(guest).GetComponent<resort2_wayHolder>().customer_pay_wait);
 		Assert.Equal(Find(guest), manager.customer_onexit_counter[0]);
-		Assert.Equal("cash", Find(guest + "/request_item").GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Equal("cash_img", Find(guest + "/request_item").GetComponent<SpriteRenderer>().sprite.name);
 		Find(guest).GetComponent<resort2_wayHolder>().player_collect_money();
 		Assert.Empty(manager.customer_onexit_counter);
 		Until(() => Find(guest) == null);
