@@ -214,6 +214,7 @@ public static partial class Scenes
 		string play = "  guests: " + string.Join(", ", inside) + "\n  reception: " + string.Join(", ", guests.customer_onreception)
 			+ (ps.room_black_screen.activeSelf ? " (choose a room for " + ps.room_req_customer + ")" : "")
 			+ "  checkout: " + string.Join(", ", guests.customer_onexit_counter.Select(g => g.name))
+			+ "  served: " + resort2_customer_manager.customer_served + "  lost: " + resort2_customer_manager.customer_lost
 			+ "\n  cart: " + string.Join(", ", ps.cart_items) + "  trip: " + trips.destination_item_name + "  queued: " + string.Join(", ", ps.Food_counter_name_list);
 		if (play != lastPlay) Console.WriteLine(play);
 		lastPlay = play;
