@@ -44,10 +44,11 @@ namespace com.games.apps.main
 		public int getInterval() { return adInterval; }
 		public bool isOreo() { return notificationsBlocked; }
 
+		// No ad is shown here, so none is watched to the end: the answer is "not rewarded".
 		public void showRewardAd()
 		{
 			Record("showRewardAd()");
-			Answer("onRewardRecieved", "1");
+			Answer("onRewardRecieved", "0");
 		}
 
 		public void exit_Activity()

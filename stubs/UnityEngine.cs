@@ -63,8 +63,6 @@ namespace UnityEngine
 		internal bool kept;
 		internal bool prefab;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -298,7 +296,6 @@ namespace UnityEngine
 		static System.Random generator = new System.Random();
 		public static void InitState(int seed) { generator = new System.Random(seed); }
 		public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
 	}
 
 	// Kept in a file in Application.persistentDataPath, so it lasts between runs.

@@ -70,9 +70,9 @@ public class AppTests : Play
 		gamelogic_engine.onClicked += onClick;
 		try
 		{
-			gamelogic_engine.showRewardAd();
+			Find("gamelogic").SendMessage("onRewardRecieved", "1");
 			Assert.True(gamelogic_engine.is_RewardRecieved);
-			Find("gamelogic").SendMessage("onRewardRecieved", "0");
+			gamelogic_engine.showRewardAd();
 			Assert.False(gamelogic_engine.is_RewardRecieved);
 			Find("gamelogic").SendMessage("onAdcolonyAdFilled", "");
 			Assert.True(gamelogic_engine.is_reward_btn);
