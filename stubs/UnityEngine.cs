@@ -536,10 +536,20 @@ namespace UnityEngine
 			}
 		}
 
+		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
+
+		// The script method of that name taking at most that many arguments, looked up once per type.
+		static MethodInfo Method(Type type, string method, int argCount)
+		{
+			if (!methods.TryGetValue((type, method, argCount), out MethodInfo m))
+				methods[(type, method, argCount)] = m = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+					.FirstOrDefault(x => x.Name == method && x.GetParameters().Length <= argCount);
+			return m;
+		}
+
 		internal static object Call(Component target, string method, params object[] args)
 		{
-			MethodInfo m = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-				.FirstOrDefault(x => x.Name == method && x.GetParameters().Length <= args.Length);
+			MethodInfo m = Method(target.GetType(), method, args.Length);
 			if (m == null) return null;
 			try { return m.Invoke(target, args.Take(m.GetParameters().Length).ToArray()); }
 			catch (TargetInvocationException e) { Report(e.InnerException); }
@@ -557,7 +567,7 @@ namespace UnityEngine
 			bool received = false;
 			foreach (Component c in go.components.ToList())
 			{
-				if (!(c is MonoBehaviour) || c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).All(x => x.Name != method)) continue;
+				if (!(c is MonoBehaviour) || Method(c.GetType(), method, args.Length) == null) continue;
 				received = true;
 				Call(c, method, args);
 			}
