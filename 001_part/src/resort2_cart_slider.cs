@@ -10,9 +10,7 @@ public class resort2_cart_slider : MonoBehaviour {
 		Transform bag = GameObject.Find ("trolly_on_carpet").transform.FindChild ("lugg" + room_no);
 		int index = ps_obj.cart_items.IndexOf ("lugg" + (7 + bag.GetComponent<resort2_trolly_pickup> ().trolly_no));
 		if (index >= 0) {
-			ps_obj.cart_items.RemoveAt (index);
-			ps_obj.item_index_no.RemoveAt (index);
-			ps_obj.Player_cart_health = ps_obj.cart_items.Count;
+			GameObject.Find ("WaypointsHolder").GetComponent<resort2_wayPointHolder> ().cart_remove (index);
 			ps_obj.player_cart_empty = ps_obj.cart_items.Count == 0;
 		} else {
 			bag.gameObject.SetActive (false);

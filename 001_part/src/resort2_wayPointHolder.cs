@@ -98,7 +98,7 @@ public class resort2_wayPointHolder : MonoBehaviour {
 		ps_obj.Player_cart_health = ps_obj.cart_items.Count;
 	}
 
-	void cart_remove (int index) {
+	public void cart_remove (int index) {
 		ps_obj.cart_items.RemoveAt (index);
 		ps_obj.item_index_no.RemoveAt (index);
 		ps_obj.Player_cart_health = ps_obj.cart_items.Count;
