@@ -88,6 +88,11 @@ public class ScreenPrinter
 		return label != null ? label.text : mesh != null ? mesh.text : null;
 	}
 
+	static string ParentOf(string path)
+	{
+		return path.Contains('/') ? path.Substring(0, path.LastIndexOf('/')) : null;
+	}
+
 	public void Print()
 	{
 		Dictionary<string, string> now = new Dictionary<string, string>();
@@ -95,7 +100,7 @@ public class ScreenPrinter
 		bool newScene = Application.loadedLevelName != lastLevel;
 		foreach (KeyValuePair<string, string> item in now)
 		{
-			string parent = item.Key.Contains('/') ? item.Key.Substring(0, item.Key.LastIndexOf('/')) : null;
+			string parent = ParentOf(item.Key);
 			bool shown = !last.ContainsKey(item.Key);
 			if (shown && !newScene && (parent == null || last.ContainsKey(parent))) Console.WriteLine("  shown: " + item.Key);
 			if (!string.IsNullOrEmpty(item.Value) && (shown || last[item.Key] != item.Value)) Console.WriteLine("  " + item.Key + ": " + item.Value);
@@ -103,7 +108,7 @@ public class ScreenPrinter
 		if (!newScene)
 			foreach (string gone in last.Keys.Where(k => !now.ContainsKey(k)))
 			{
-				string parent = gone.Contains('/') ? gone.Substring(0, gone.LastIndexOf('/')) : null;
+				string parent = ParentOf(gone);
 				if (parent == null || now.ContainsKey(parent)) Console.WriteLine("  hidden: " + gone);
 			}
 		last = now;

@@ -45,7 +45,8 @@ public class resort2_UIManager : MonoBehaviour {
 		resort2_customer_manager.isTimeOut = true;
 		customer_leftAfterTime = 0;
 		for (int i = 1; i <= resort2_customer_manager.customer_total; i++) {
-			if (GameObject.Find ("cust" + i) != null && GameObject.Find ("cust" + i).tag != "empty") {
+			GameObject guest = GameObject.Find ("cust" + i);
+			if (guest != null && guest.tag != "empty") {
 				customer_leftAfterTime++;
 			}
 		}
