@@ -63,8 +63,7 @@ public class GuestTests : GamePlay
 	{
 		StartLevel(3);
 		NextGuests(new[] { 2 }, new[] { 2 }, "Food4", "Food6");
-		string guest = CheckIn("rooms/room13");
-		Trips("trolly_on_carpet/lugg13", "rooms/room13");
+		string guest = CheckInWithBag("room13");
 		Until(() => Asks(guest, "Food4"));
 		Assert.Equal(guest, player.sofa1_request_customer);
 		Assert.NotNull(Find(guest + "/sitting_anim"));
@@ -79,8 +78,7 @@ public class GuestTests : GamePlay
 	{
 		StartLevel(3);
 		NextGuests(new[] { 3 }, new[] { 2 }, "Food4", "Food6");
-		string guest = CheckIn("rooms/room13");
-		Trips("trolly_on_carpet/lugg13", "rooms/room13");
+		string guest = CheckInWithBag("room13");
 		string partner = guest + "_child";
 		Until(() => Asks(partner, "Food4"));
 		Assert.Equal(partner, player.sofa1_request_customer);
@@ -96,8 +94,7 @@ public class GuestTests : GamePlay
 	{
 		StartLevel(3);
 		NextGuests(new[] { 1 }, new[] { 1 }, "Food4");
-		string guest = CheckIn("rooms/room13");
-		Trips("trolly_on_carpet/lugg13", "rooms/room13");
+		string guest = CheckInWithBag("room13");
 		Until(() => Asks(guest, "Food4"));
 		Trips("floor_Counters/Food4", "rooms/room13");
 		Until(() => Find("rooms/room13/garbage") != null, 1f);

@@ -109,6 +109,14 @@ public abstract class GamePlay : Play
 		return guest;
 	}
 
+	// Checks the next guest in to the room, then brings it its bag from the carpet.
+	protected string CheckInWithBag(string room)
+	{
+		string guest = CheckIn("rooms/" + room);
+		Trips("trolly_on_carpet/lugg" + room.Substring(4), "rooms/" + room);
+		return guest;
+	}
+
 	// Taps in order, then lets the player walk them all.
 	protected void Trips(params string[] taps)
 	{

@@ -78,8 +78,7 @@ public class TripTests : GamePlay
 		StartLevel(3);
 		PlayerPrefs.SetInt("resort2_entry_floor_upgrade", 3);
 		NextGuests(new[] { 1 }, new[] { 1 }, "Food6");
-		string guest = CheckIn("rooms/room15");
-		Trips("trolly_on_carpet/lugg15", "rooms/room15");
+		string guest = CheckInWithBag("room15");
 		Until(() => Asks(guest, "Food6"));
 		Trips("floor_Counters/Food6", "rooms/room15");
 		Until(() => Find(guest).GetComponent<resort2_wayHolder>().customer_pay_wait);
@@ -103,8 +102,7 @@ public class TripTests : GamePlay
 		StartLevel(3);
 		Assert.False(Find("exit40").GetComponent<BoxCollider2D>().enabled);
 		NextGuests(new[] { 1 }, new[] { 1 }, "Food6");
-		string guest = CheckIn("rooms/room13");
-		Trips("trolly_on_carpet/lugg13", "rooms/room13");
+		string guest = CheckInWithBag("room13");
 		Until(() => Asks(guest, "Food6"));
 		Trips("floor_Counters/Food6", "rooms/room13");
 		Until(() => player.player_collect_money == 18);
