@@ -44,6 +44,10 @@ public class GuestTests : GamePlay
 		Assert.Equal(1, resort2_customer_manager.customer_lost);
 		Until(() => Find("cust1") == null);
 		Assert.Equal(resort2_customer_manager.customer_total - 1, resort2_customer_manager.level_com_check);
+		// The room prompt goes down with the last guest that leaves the line.
+		Until(() => manager.customer_onreception.Count == 0);
+		Host.Frame();
+		Assert.Null(Find("room_black_screen"));
 	}
 
 	[Fact]
@@ -67,7 +71,9 @@ public class GuestTests : GamePlay
 		Until(() => Asks(guest, "Food4"));
 		Assert.Equal(guest, player.sofa1_request_customer);
 		Assert.NotNull(Find(guest + "/sitting_anim"));
-		Trips("floor_Counters/Food4", "sofa30");
+		Trips("floor_Counters/Food4", "rooms/room13");
+		Assert.True(Asks(guest, "Food4"), "a guest on the sofa is not served in its room");
+		Trips("sofa30");
 		Until(() => Asks(guest, "Food6"));
 		Assert.Equal(string.Empty, player.sofa1_request_customer);
 		Assert.Equal(Find("way 13").transform.position.x, Find(guest).transform.position.x, 2);
@@ -85,6 +91,7 @@ public class GuestTests : GamePlay
 		Assert.Null(Find(guest + "/img"));
 		Trips("floor_Counters/Food4", "sofa30");
 		Until(() => Asks(guest, "Food6"));
+		Assert.Equal(Find("floor_Counters/Food4").GetComponent<resort2_food_counter>().get_counter_details[3], Find(guest).GetComponent<resort2_wayHolder>().total_money_given);
 		Assert.Null(Find(partner + "/img"));
 		Assert.NotNull(Find(guest + "/img"));
 	}

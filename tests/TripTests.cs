@@ -14,11 +14,11 @@ public class TripTests : GamePlay
 		Tap("floor_Counters/Food6");
 		Tap("dustbin");
 		Assert.Equal("Food4", Host.FindComponent<resort2_wayPointHolder>().destination_item_name);
+		Assert.Null(Find("floor_Counters/Food4/orderNumber"));
 		Assert.Equal(new[] { "1", "2" }, new[] { Badge("floor_Counters/Food6"), Badge("dustbin") });
 		Until(() => player.cart_items.Count > 0);
 		Assert.Equal("Food4", player.cart_items[0]);
-		Assert.Null(Find("floor_Counters/Food4/orderNumber"));
-		Until(() => player.cart_items.Contains("Food6"));
+		Assert.Null(Find("floor_Counters/Food6/orderNumber"));
 		Assert.Equal("1", Badge("dustbin"));
 		Tap("dustbin");
 		Assert.Single(player.Food_counter_name_list);

@@ -30,6 +30,18 @@ public class resort2_wayPointHolder : MonoBehaviour {
 		destination_item_name = ps_obj.Food_counter_name_list [0];
 		ps_obj.Food_counter_filling_list.RemoveAt (0);
 		ps_obj.Food_counter_name_list.RemoveAt (0);
+		// The place the player is headed to shows no badge; the trips still queued count 1..n.
+		GameObject item = item_object (destination_item_name);
+		if (item != null) {
+			item.transform.FindChild ("orderNumber").gameObject.SetActive (false);
+			item.transform.FindChild ("order_img").gameObject.SetActive (false);
+		}
+		for (int i = 0; i < ps_obj.Food_counter_name_list.Count; i++) {
+			GameObject queued = item_object (ps_obj.Food_counter_name_list [i]);
+			if (queued != null) {
+				queued.transform.FindChild ("orderNumber").GetComponent<TextMesh> ().text = (i + 1).ToString ();
+			}
+		}
 		if (ps_obj.is_player_at_counter) {
 			ps_obj.is_player_at_counter = false;
 			ps_obj.bill_img.SetActive (false);
@@ -68,15 +80,6 @@ public class resort2_wayPointHolder : MonoBehaviour {
 				}
 			} else if (item.GetComponent<resort2_exit_counter> () != null) {
 				at_exit_counter ();
-			}
-			item.transform.FindChild ("orderNumber").gameObject.SetActive (false);
-			item.transform.FindChild ("order_img").gameObject.SetActive (false);
-		}
-		// The badges still queued count 1..n again.
-		for (int i = 0; i < ps_obj.Food_counter_name_list.Count; i++) {
-			GameObject queued = item_object (ps_obj.Food_counter_name_list [i]);
-			if (queued != null) {
-				queued.transform.FindChild ("orderNumber").GetComponent<TextMesh> ().text = (i + 1).ToString ();
 			}
 		}
 		ps_obj.player_cart_empty = ps_obj.cart_items.Count == 0;
@@ -133,12 +136,13 @@ public class resort2_wayPointHolder : MonoBehaviour {
 			room.isroom_empty = true;
 			room.transform.FindChild ("garbage").gameObject.SetActive (false);
 			GameObject.Find ("customer_manager").GetComponent<resort2_customer_manager> ().isGenerateCustomer = true;
-		} else if (room.room_customer != null) {
+		} else if (room.room_customer != null && !room.room_customer.GetComponent<resort2_wayHolder> ().move_tosofa) {
 			serve_guest (room.room_customer.name);
 		}
 	}
 
-	// Hands over what the guest asks for when the cart holds it; food adds its price to the bill.
+	// Hands over what the guest asks for when the cart holds it; food adds its price to the bill,
+	// and what a couple's partner is served goes on the bill of the guest who took the room.
 	void serve_guest (string customer_name) {
 		GameObject guest = customer_name == string.Empty ? null : GameObject.Find (customer_name);
 		if (guest == null || !guest.GetComponent<resort2_customer> ().requesting_item) {
@@ -150,10 +154,15 @@ public class resort2_wayPointHolder : MonoBehaviour {
 			return;
 		}
 		cart_remove (index);
+		resort2_wayHolder holder = guest.GetComponent<resort2_wayHolder> ();
 		if (wanted.StartsWith ("Food")) {
-			guest.GetComponent<resort2_wayHolder> ().total_money_given += GameObject.Find ("floor_Counters/" + wanted).GetComponent<resort2_food_counter> ().get_counter_details [3];
+			holder.total_money_given += GameObject.Find ("floor_Counters/" + wanted).GetComponent<resort2_food_counter> ().get_counter_details [3];
 		}
-		guest.GetComponent<resort2_wayHolder> ().remove_food_item_gen_next ();
+		holder.remove_food_item_gen_next ();
+		if (holder.customer_parent != null) {
+			holder.customer_parent.GetComponent<resort2_wayHolder> ().total_money_given += holder.total_money_given;
+			holder.total_money_given = 0;
+		}
 	}
 
 	void at_exit_counter () {

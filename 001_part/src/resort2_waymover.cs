@@ -37,7 +37,8 @@ public class resort2_waymover : MonoBehaviour {
 			walk ();
 		}
 		// The head of the reception queue asks the player for a room while one is free, and
-		// again whenever the queue changes.
+		// again whenever the queue changes. A guest that leaves the queue without a room takes its
+		// prompt down.
 		bool head = cust_manage_obj.customer_onreception.Count > 0 && cust_manage_obj.customer_onreception [0] == name;
 		if (reset_check_wait_on_enter) {
 			reset_check_wait_on_enter = false;
@@ -46,6 +47,9 @@ public class resort2_waymover : MonoBehaviour {
 			}
 		} else if (head && !ps_obj.room_black_screen.activeSelf && ps_obj.empty_room_count () > 0) {
 			ask_for_room ();
+		} else if (!head && ps_obj.room_black_screen.activeSelf && ps_obj.room_req_customer == name) {
+			ps_obj.room_black_screen.SetActive (false);
+			ps_obj.rooms_touch_layer ();
 		}
 	}
 
