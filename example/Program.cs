@@ -69,7 +69,8 @@ public static class Program
 }
 
 /// <summary>
-/// Prints what changed on screen since the last call: objects shown and hidden, and texts.
+/// Prints what changed on screen since the last call: objects shown and hidden, texts and
+/// sprites; a scene that opens prints all it shows.
 /// </summary>
 public class ScreenPrinter
 {
@@ -81,11 +82,15 @@ public class ScreenPrinter
 		return go.transform.parent == null ? go.name : PathOf(go.transform.parent.gameObject) + "/" + go.name;
 	}
 
+	// A label's text, else the name of the sprite shown.
 	static string TextOf(GameObject go)
 	{
 		UILabel label = go.GetComponent<UILabel>();
 		TextMesh mesh = go.GetComponent<TextMesh>();
-		return label != null ? label.text : mesh != null ? mesh.text : null;
+		SpriteRenderer renderer = go.GetComponent<SpriteRenderer>();
+		UI2DSprite sprite = go.GetComponent<UI2DSprite>();
+		Sprite shown = renderer != null ? renderer.sprite : sprite != null ? sprite.sprite2D : null;
+		return label != null ? label.text : mesh != null ? mesh.text : shown != null ? shown.name : null;
 	}
 
 	static string ParentOf(string path)
@@ -102,7 +107,7 @@ public class ScreenPrinter
 		{
 			string parent = ParentOf(item.Key);
 			bool shown = !last.ContainsKey(item.Key);
-			if (shown && !newScene && (parent == null || last.ContainsKey(parent))) Console.WriteLine("  shown: " + item.Key);
+			if (shown && (newScene || parent == null || last.ContainsKey(parent))) Console.WriteLine("  shown: " + item.Key);
 			if (!string.IsNullOrEmpty(item.Value) && (shown || last[item.Key] != item.Value)) Console.WriteLine("  " + item.Key + ": " + item.Value);
 		}
 		if (!newScene)

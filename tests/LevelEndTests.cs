@@ -9,9 +9,13 @@ public class LevelEndTests : GamePlay
 	public void Level_one_played_by_the_example_script_completes_and_pays_out()
 	{
 		TextReader input = Console.In;
+		TextWriter screen = Console.Out, printed = new StringWriter();
 		Console.SetIn(new StreamReader(Path.Combine(AppContext.BaseDirectory, "level1.txt")));
+		Console.SetOut(printed);
 		try { Program.Main(new[] { "1", "--data", data, "--seed", "1" }); }
-		finally { Console.SetIn(input); }
+		finally { Console.SetIn(input); Console.SetOut(screen); }
+		Assert.Contains("shown: decor/carpet/upgrade1", printed.ToString());
+		Assert.Contains("Player/p_img/cart: cart1_front", printed.ToString());
 		Assert.Equal("resort2_upgrade", Application.loadedLevelName);
 		Assert.Equal(2, home_script.mode4_level_no);
 		Assert.Equal(1300 + 94 + resort2_customer_manager.bonus_amount, PlayerPrefs.GetInt("Total_money"));
