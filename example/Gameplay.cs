@@ -206,7 +206,7 @@ public static partial class Scenes
 		resort2_customer_manager guests = Host.FindComponent<resort2_customer_manager>();
 		resort2_wayPointHolder trips = Host.FindComponent<resort2_wayPointHolder>();
 		if (ps == null || guests == null || trips == null) return;
-		IEnumerable<string> inside = Host.Everything().Where(g => g.activeInHierarchy && g.GetComponent<resort2_customer>() != null).Select(g =>
+		IEnumerable<string> inside = Host.Active().Where(g => g.GetComponent<resort2_customer>() != null).Select(g =>
 		{
 			resort2_customer c = g.GetComponent<resort2_customer>();
 			return g.name + (c.alloted_room_name != string.Empty ? " (" + c.alloted_room_name + ")" : "") + (c.requesting_item && c.food_req_list.Count > 0 ? " asks " + c.food_req_list[0] : "");

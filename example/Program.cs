@@ -101,7 +101,7 @@ public class ScreenPrinter
 	public void Print()
 	{
 		Dictionary<string, string> now = new Dictionary<string, string>();
-		foreach (GameObject go in Host.Everything().Where(g => g.activeInHierarchy)) now[PathOf(go)] = TextOf(go);
+		foreach (GameObject go in Host.Active()) now[PathOf(go)] = TextOf(go);
 		bool newScene = Application.loadedLevelName != lastLevel;
 		foreach (KeyValuePair<string, string> item in now)
 		{

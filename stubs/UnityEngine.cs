@@ -478,8 +478,7 @@ namespace UnityEngine
 				foreach (GameObject g in Tree(ch.gameObject)) yield return g;
 		}
 
-		public static IEnumerable<GameObject> Everything() { return Roots().SelectMany(Tree); }
-		internal static IEnumerable<GameObject> Active() { return Everything().Where(g => g.activeInHierarchy); }
+		public static IEnumerable<GameObject> Active() { return Roots().SelectMany(Tree).Where(g => g.activeInHierarchy); }
 
 		internal static void Load(string name)
 		{
