@@ -118,7 +118,6 @@ public static partial class Scenes
 			GameObject food = At(Badged(Child(counters, "Food" + k)), -8f + 1.5f * k, -6f);
 			Levels(food, 3);
 			resort2_food_counter counter = food.AddComponent<resort2_food_counter>();
-			counter.counter_number = k;
 			counter.food_name = "Food" + k;
 			At(Child(stops, k.ToString()), -8f + 1.5f * k, -5.5f);
 		}

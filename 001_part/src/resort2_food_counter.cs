@@ -17,9 +17,8 @@ public class resort2_food_counter : MonoBehaviour {
 	public string current_fn = string.Empty;
 
 	void Awake () {
-		// Awake seeds the key with the inspector value of counter_number, and Start re-derives
-		// that number from the object name. Both must match, or the key created and the key read
-		// differ.
+		// The key is seeded under the number in the object name, the number Start reads it by.
+		counter_number = int.Parse (gameObject.name.Substring (4));
 		if (!PlayerPrefs.HasKey ("resort2_Food" + counter_number + "_upgrade")) {
 			PlayerPrefs.SetInt("resort2_Food" + counter_number + "_upgrade",1);
 		}
