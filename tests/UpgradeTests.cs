@@ -59,6 +59,21 @@ public class UpgradeTests : Play
 	}
 
 	[Fact]
+	public void A_counter_past_level_three_prices_its_next_level_from_its_own_entry()
+	{
+		Scenes.Boot(3);
+		resort2_upgrade_detail detail = Find("all_counters/counter4").GetComponent<resort2_upgrade_detail>();
+		detail.max_upgrade = 5;
+		detail.current_upgrade = 3;
+		detail.upgrade_amount_arr[2] = 700;
+		detail.upgrade_amount_set();
+		Button("UI Root", "close_brief1");
+		Host.Run(0.5f);
+		Tap("all_counters/counter4");
+		Assert.Equal("700", LabelText("UI Root/upgrade_prompt/Panel/amount"));
+	}
+
+	[Fact]
 	public void Too_few_coins_opens_the_coins_panel_and_charges_nothing()
 	{
 		Scenes.Boot(3);

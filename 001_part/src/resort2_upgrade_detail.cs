@@ -47,8 +47,8 @@ public class resort2_upgrade_detail : MonoBehaviour
 
 	public void upgrade_amount_set()
 	{
-		// Only the next levels 2 and 3 set a price and gem cost; for any other level the previous
-		// values stay.
+		// The next levels 2 to 5 take their price and gem cost from entries 0 to 3; past that the
+		// previous values stay.
 		switch(current_upgrade+1)
 		{
 		case 2:upgrade_amount=upgrade_amount_arr[0];
@@ -56,6 +56,12 @@ public class resort2_upgrade_detail : MonoBehaviour
 			break;
 		case 3:upgrade_amount=upgrade_amount_arr[1];
 			gems_amount=gems_arr[1];
+			break;
+		case 4:upgrade_amount=upgrade_amount_arr[2];
+			gems_amount=gems_arr[2];
+			break;
+		case 5:upgrade_amount=upgrade_amount_arr[3];
+			gems_amount=gems_arr[3];
 			break;
 		}
 		if(current_upgrade<max_upgrade)
@@ -91,11 +97,14 @@ public class resort2_upgrade_detail : MonoBehaviour
 
 		for(int a=1;a<=max_upgrade;a++)
 		{
-			transform.FindChild ("upgrade"+a).gameObject.SetActive (false);
+			// A counter may leave out some level visuals, as in set_updated_counter.
+			if (transform.FindChild ("upgrade"+a) != null) {
+				transform.FindChild ("upgrade"+a).gameObject.SetActive (false);
+			}
 		}
-		// "upgrade"+current_upgrade must exist as a child, or FindChild returns null and this
-		// throws.
-		transform.FindChild ("upgrade"+current_upgrade).gameObject.SetActive (true);
+		if (transform.FindChild ("upgrade"+current_upgrade) != null) {
+			transform.FindChild ("upgrade"+current_upgrade).gameObject.SetActive (true);
+		}
 	}
 
 	IEnumerator upgrade_tut()
