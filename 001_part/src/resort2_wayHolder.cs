@@ -546,6 +546,7 @@ public class resort2_wayHolder : MonoBehaviour {
 	/// </summary>
 	IEnumerator BarProgress( float time){
 		no_bar_check=true;
+		stop_bar_bool=false;
 		// If time is 0, this gives an infinite rate, so the loop ends on its first pass.
 		float rate=1.0f/time;    
 		float i=0;
@@ -583,7 +584,8 @@ public class resort2_wayHolder : MonoBehaviour {
 			}
 			
 			// Another method sets stop_bar_bool to end the bar early, for example when a request
-			// is served. The flag is cleared here so the next bar starts fresh.
+			// is served. The flag is cleared here and when a bar starts, as it is also set after a
+			// bar has run out.
 			if(stop_bar_bool){
 				stop_bar_bool=false;
 				yield break;
