@@ -69,6 +69,7 @@ public class resort2_Level_manager : MonoBehaviour {
 		customer_type2_count = 0;
 		customer_type3_count = 0;
 
+		customer_order1_count = 0;
 		customer_order2_count = 0;
 		customer_order3_count = 0;
 	}

@@ -174,9 +174,10 @@ public class resort2_player : MonoBehaviour
 			break;
 		}
 		this.hand_full_anim.transform.localScale = new Vector3(1f, 1f, 1f);
-		// Unlike the other facings, this one sets the cart order even when is_cart_layer_freeze is
-		// true.
-		this.p_img.transform.FindChild("cart").GetComponent<SpriteRenderer>().sortingOrder = -999;
+		if (!this.is_cart_layer_freeze)
+		{
+			this.p_img.transform.FindChild("cart").GetComponent<SpriteRenderer>().sortingOrder = -999;
+		}
 		this.p_img.GetComponent<Animator>().Play("front_walk_cart");
 		base.gameObject.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
 	}
