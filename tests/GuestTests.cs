@@ -62,12 +62,18 @@ public class GuestTests : GamePlay
 		Assert.Empty(Host.exceptions);
 	}
 
-	[Fact]
-	public void A_sofa_guest_takes_its_second_request_on_the_sofa_and_goes_back()
+	// A sofa guest in room13 with its bag, that asks for Food4 on the sofa, then Food6.
+	string SofaGuest()
 	{
 		StartLevel(3);
 		NextGuests(new[] { 2 }, new[] { 2 }, "Food4", "Food6");
-		string guest = CheckInWithBag("room13");
+		return CheckInWithBag("room13");
+	}
+
+	[Fact]
+	public void A_sofa_guest_takes_its_second_request_on_the_sofa_and_goes_back()
+	{
+		string guest = SofaGuest();
 		Until(() => Asks(guest, "Food4"));
 		Assert.Equal(guest, player.sofa1_request_customer);
 		Assert.NotNull(Find(guest + "/sitting_anim"));
@@ -77,6 +83,27 @@ public class GuestTests : GamePlay
 		Until(() => Asks(guest, "Food6"));
 		Assert.Equal(string.Empty, player.sofa1_request_customer);
 		Assert.Equal(Find("way 13").transform.position.x, Find(guest).transform.position.x, 2);
+	}
+
+	[Fact]
+	public void A_sofa_guest_left_waiting_gives_up_each_request_in_turn()
+	{
+		string guest = SofaGuest();
+		Until(() => Asks(guest, "Food4"));
+		// The bar runs out on the sofa; the next request's bar runs out too.
+		Until(() => Asks(guest, "Food6"), 25f);
+		Until(() => !Asks(guest, "Food6"), 25f);
+	}
+
+	[Fact]
+	public void A_sofa_guest_asking_as_the_player_sets_off_to_its_sofa_is_served_there()
+	{
+		string guest = SofaGuest();
+		Trips("floor_Counters/Food4");
+		Until(() => Asks(guest, "Food4"));
+		Tap("sofa30");
+		Until(() => Asks(guest, "Food6"));
+		Assert.Empty(Host.exceptions);
 	}
 
 	[Fact]
@@ -127,6 +154,7 @@ public class GuestTests : GamePlay
 		Assert.Null(Find("decor/carpet/upgrade1"));
 		Assert.NotNull(Find("sofa30/upgrade3"));
 		Assert.NotNull(Find("floor_Counters/Food4/upgrade2"));
+		Assert.Equal(2, Find("floor_Counters/Food4").GetComponent<resort2_food_counter>().upgrade_value);
 		Assert.Equal("cart2_front", Find("Player/p_img/cart").GetComponent<SpriteRenderer>().sprite.name);
 		Assert.Equal(4, Host.FindComponent<resort2_player>().Player_cart_max_health);
 	}
