@@ -5,10 +5,7 @@ public class resort2_Level_manager : MonoBehaviour {
 
 	public const int Coffee_Cost = 28;
 	public const int Cocktail_Cost = 40;
-	/// <summary>
-	/// This works out to 60, and it changes whenever Cocktail_Cost does.
-	/// </summary>
-	public const int Croissant_Cost = Cocktail_Cost + 20;
+	public const int Croissant_Cost = 60;
 	public const int Chocolate_Cost = 20;
 	public const int Beer_Cost = 70;
 	public const int Water_Cost = 8;
@@ -299,9 +296,7 @@ public class resort2_Level_manager : MonoBehaviour {
 		case 18:
 			max_money = 499;
 			level_target = 349;
-			// total_item reuses Chocolate_Cost, which is 20, so it moves with that price. The six
-			// stock counts below also add to 20.
-			level_time = 173; total_item = Chocolate_Cost; total_customer = 9;
+			level_time = 173; total_item = 20; total_customer = 9;
 			chocolate_pie_count = 5; water_count = 5;
 			coffee_count = 3; croissant_count = 4; cocktail_count = 3; beer_count = 0; 
 			
@@ -451,9 +446,7 @@ public class resort2_Level_manager : MonoBehaviour {
 			max_money = 787;
 			level_target = 629;
 
-			// total_item reuses Coffee_Cost, which is 28, so it moves with that price. The stock
-			// counts below add to 6+4+5+6+4+3 = 28.
-			level_time = 186; total_item = Coffee_Cost; total_customer = 12;
+			level_time = 186; total_item = 28; total_customer = 12;
 			chocolate_pie_count = 6; water_count = 4;
 			coffee_count = 5; croissant_count = 6; cocktail_count = 4; beer_count = 3; 
 			
@@ -466,9 +459,7 @@ public class resort2_Level_manager : MonoBehaviour {
 			max_money = 1072;
 			level_target = 857;
 
-			// Coffee_Cost again stands as the item total of 28. The stock counts add to
-			// 6+3+6+5+4+4 = 28.
-			level_time = 180; total_item = Coffee_Cost; total_customer = 14;
+			level_time = 180; total_item = 28; total_customer = 14;
 			chocolate_pie_count = 6; water_count = 3;
 			coffee_count = 6; croissant_count = 5; cocktail_count = 4; beer_count = 4; 
 			
@@ -492,9 +483,7 @@ public class resort2_Level_manager : MonoBehaviour {
 		case 33:
 			max_money = 1037;
 			level_target = 800;
-			// Coffee_Cost again stands as the item total of 28. The stock counts add to
-			// 5+6+5+5+3+4 = 28.
-			level_time = 190; total_item = Coffee_Cost; total_customer = 13;
+			level_time = 190; total_item = 28; total_customer = 13;
 			chocolate_pie_count = 5; water_count = 6;
 			coffee_count = 5; croissant_count = 5; cocktail_count = 3; beer_count = 4; 
 			
@@ -704,10 +693,7 @@ public class resort2_Level_manager : MonoBehaviour {
 			max_money = 1462;
 			level_target = 1169;
 
-			// total_customer reuses Chocolate_Cost, which is 20. The type counts (7+7+6) and the
-			// order counts (9+5+6) each add to 20, and the bonus term in max_money scales with
-			// this value.
-			level_time = 243; total_item = 37; total_customer = Chocolate_Cost;
+			level_time = 243; total_item = 37; total_customer = 20;
 			chocolate_pie_count = 6; water_count = 7;
 			coffee_count = 6; croissant_count = 6; cocktail_count = 6; beer_count = 6; 
 			
@@ -718,14 +704,12 @@ public class resort2_Level_manager : MonoBehaviour {
 
 		}
 
-		// Chocolate_Cost (20) and Cocktail_Cost (40) serve as level bands here, so changing either
-		// price also moves these bands. Below level 20 the bonus is 10, and from 20 to 39 it is
-		// 20.
-		if (level_no < Chocolate_Cost) {
+		// Below level 20 the bonus is 10, and from 20 to 39 it is 20.
+		if (level_no < 20) {
 			Room_Bonus = 10;
 		}
-		else if (level_no < Cocktail_Cost) {
-			Room_Bonus = Chocolate_Cost;
+		else if (level_no < 40) {
+			Room_Bonus = 20;
 		}
 		else {
 			// From level 40 on, a Room_Bonus of 51 or more is kept as it stands, whether it was
@@ -748,10 +732,10 @@ public class resort2_Level_manager : MonoBehaviour {
 		if (home_script.mode4_level_no > 0 && home_script.mode4_level_no <= 10) {
 			level_target=(int)(0.5f*max_money);
 		}
-		else if (home_script.mode4_level_no > 10 && home_script.mode4_level_no <= Chocolate_Cost) {
+		else if (home_script.mode4_level_no > 10 && home_script.mode4_level_no <= 20) {
 			level_target=(int)(0.7f*max_money);
 		}
-		else if (home_script.mode4_level_no > Chocolate_Cost && home_script.mode4_level_no <= Cocktail_Cost) {
+		else if (home_script.mode4_level_no > 20 && home_script.mode4_level_no <= 40) {
 			level_target=(int)(0.8f*max_money);
 		}
 		else {
