@@ -50,7 +50,7 @@ public class resort2_counter_details
 	public void Food1_fn(ref List<int> get_counter_details)
 	{ 
 		waiting_time_in_sec=0;
-		food_price=28;
+		food_price=resort2_Level_manager.Coffee_Cost;
 
 		// Level 1 gives health 2 and level 2 gives 4. Every other value, including a missing key,
 		// falls to health 6 and reports level 3.
@@ -74,7 +74,7 @@ public class resort2_counter_details
 	public void Food2_fn( ref List<int> get_counter_details)
 	{
 		waiting_time_in_sec=0;
-		food_price=40;
+		food_price=resort2_Level_manager.Cocktail_Cost;
 		
 		if (PlayerPrefs.GetInt ("resort2_Food2_upgrade")==1) {
 			health_val=3;
@@ -98,7 +98,7 @@ public class resort2_counter_details
 	{
 		
 		waiting_time_in_sec=0;
-		food_price=60;
+		food_price=resort2_Level_manager.Croissant_Cost;
 		
 		if (PlayerPrefs.GetInt ("resort2_Food3_upgrade")==1) {
 			health_val=2;
@@ -121,7 +121,7 @@ public class resort2_counter_details
 	{
 		
 		waiting_time_in_sec=0;
-		food_price=20;
+		food_price=resort2_Level_manager.Chocolate_Cost;
 		
 		if (PlayerPrefs.GetInt ("resort2_Food4_upgrade")==1) {
 			health_val=2;
@@ -144,7 +144,7 @@ public class resort2_counter_details
 	{
 		
 		waiting_time_in_sec=0;
-		food_price=70;
+		food_price=resort2_Level_manager.Beer_Cost;
 		
 		if (PlayerPrefs.GetInt ("resort2_Food5_upgrade")==1) {
 			health_val=3;
@@ -167,7 +167,7 @@ public class resort2_counter_details
 	{
 		
 		waiting_time_in_sec=0;
-		food_price=8;
+		food_price=resort2_Level_manager.Water_Cost;
 		
 		if (PlayerPrefs.GetInt ("resort2_Food6_upgrade")==1) {
 			health_val=2;
