@@ -325,7 +325,7 @@ public class resort2_store : MonoBehaviour
 				{
 					// Any earlier notification with this id is cancelled before the new one is
 					// scheduled.
-					obj_Activity.Call ("cancleNotification", "Resort Empire", "Some items in your store are updated now", (long)get_previous_time[notification_no-1-1000],notification_no, (bool)false, (bool)false, (bool)false, (bool)false, (bool)false, ".wav");
+					obj_Activity.Call ("cancleNotification", "Resort Empire", "Some items in your store are updated now", (long)get_previous_time[notification_no-1-1000],notification_no, false, false, false, false, false, ".wav");
 				}
 			}
 
@@ -333,7 +333,7 @@ public class resort2_store : MonoBehaviour
 			{
 				using (AndroidJavaObject obj_Activity = cls_UnityPlayer.GetStatic<AndroidJavaObject>("ctx")) 
 				{
-					obj_Activity.Call ("setupNotification", "Resort Empire", "Some items in your store are updated now", (long)get_previous_time[notification_no-1-1000],notification_no, (bool)false, (bool)false, (bool)false, (bool)false, (bool)false, ".wav");
+					obj_Activity.Call ("setupNotification", "Resort Empire", "Some items in your store are updated now", (long)get_previous_time[notification_no-1-1000],notification_no, false, false, false, false, false, ".wav");
 				}
 			}
 		}
@@ -347,7 +347,7 @@ public class resort2_store : MonoBehaviour
 		{
 			using (AndroidJavaObject obj_Activity = cls_UnityPlayer.GetStatic<AndroidJavaObject>("ctx")) 
 			{
-				obj_Activity.Call ("cancleNotification", "Resort Empire", "Some items in your store are updated now", (long)get_previous_time[notification_no-1-1000],notification_no, (bool)false, (bool)false, (bool)false, (bool)false, (bool)false, ".wav");
+				obj_Activity.Call ("cancleNotification", "Resort Empire", "Some items in your store are updated now", (long)get_previous_time[notification_no-1-1000],notification_no, false, false, false, false, false, ".wav");
 			}
 		}
 	}

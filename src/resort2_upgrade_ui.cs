@@ -150,21 +150,21 @@ public class resort2_upgrade_ui : MonoBehaviour
 		
 		// foodCounter must hold at least four entries, one for each food key.
 		if(PlayerPrefsX.GetBool("resort2_food1_buy"))
-			(foodCounter[0] as GameObject).SetActive(true);
+			foodCounter[0].SetActive(true);
 		else
-			(foodCounter[0] as GameObject).SetActive(false);
+			foodCounter[0].SetActive(false);
 		if(PlayerPrefsX.GetBool("resort2_food2_buy"))
-			(foodCounter[1] as GameObject).SetActive(true);
+			foodCounter[1].SetActive(true);
 		else
-			(foodCounter[1] as GameObject).SetActive(false);
+			foodCounter[1].SetActive(false);
 		if(PlayerPrefsX.GetBool("resort2_food3_buy"))
-			(foodCounter[2] as GameObject).SetActive(true);
+			foodCounter[2].SetActive(true);
 		else
-			(foodCounter[2] as GameObject).SetActive(false);
+			foodCounter[2].SetActive(false);
 		if(PlayerPrefsX.GetBool("resort2_food5_buy"))
-			(foodCounter[3] as GameObject).SetActive(true);
+			foodCounter[3].SetActive(true);
 		else
-			(foodCounter[3] as GameObject).SetActive(false);
+			foodCounter[3].SetActive(false);
 		
 		
 		
