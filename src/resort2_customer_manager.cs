@@ -39,9 +39,9 @@ public class resort2_customer_manager : MonoBehaviour {
 	private int gen_cust   ;
 	private int count_gen   ;
 	private int count_cust   ;
-	private int custType1_count    ;
-	private int custType2_count  ;
-	private int custType3_count    ;
+	private int normal_customer_index    ;
+	private int normal_sofa_index  ;
+	private int couple_customer_index    ;
 
 	private resort2_counter_details fc_details;
 	private object[] arguments;
@@ -76,9 +76,9 @@ public class resort2_customer_manager : MonoBehaviour {
 
 		// The int Random.Range excludes its max, so the starting prefab is never the last one.
 		// With one prefab the start is 0.
-		custType1_count = UnityEngine.Random.Range (0, normal_customer.Count - 1);
-		custType2_count = UnityEngine.Random.Range (0, normal_sofa.Count - 1);
-		custType3_count = UnityEngine.Random.Range (0, couple_cutsomers.Count - 1);
+		normal_customer_index = UnityEngine.Random.Range (0, normal_customer.Count - 1);
+		normal_sofa_index = UnityEngine.Random.Range (0, normal_sofa.Count - 1);
+		couple_customer_index = UnityEngine.Random.Range (0, couple_cutsomers.Count - 1);
 
         customer_total = LMR.total_customer;
 		level_com_check = customer_total;
@@ -98,8 +98,8 @@ public class resort2_customer_manager : MonoBehaviour {
 	/// </summary>
 	public IEnumerator gen_customer()
     {
-		int tt = Random.Range(3, 5);
-        yield return new WaitForSeconds(tt);
+		int wait_seconds = Random.Range(3, 5);
+        yield return new WaitForSeconds(wait_seconds);
 		if (count_gen < customer_total && initial_customer > 0 && !isTimeOut)
 		{
 			count_gen++;
@@ -110,35 +110,35 @@ public class resort2_customer_manager : MonoBehaviour {
 				switch (LMR.custType[0])
 				{
 					case 1:
-						gen = Instantiate(normal_customer[custType1_count]) as GameObject;
-						custType1_count++;
+						gen = Instantiate(normal_customer[normal_customer_index]) as GameObject;
+						normal_customer_index++;
 
-						if (custType1_count >= normal_customer.Count)
+						if (normal_customer_index >= normal_customer.Count)
 						{
-							custType1_count = 0;
+							normal_customer_index = 0;
 						}
 						break;
 					case 2:
-						gen = Instantiate(normal_sofa[custType2_count]) as GameObject;
+						gen = Instantiate(normal_sofa[normal_sofa_index]) as GameObject;
 						gen.GetComponent<resort2_wayHolder>().onsofa_request = true;
-						custType2_count++;
-						if (custType2_count >= normal_sofa.Count)
+						normal_sofa_index++;
+						if (normal_sofa_index >= normal_sofa.Count)
 						{
-							custType2_count = 0;
+							normal_sofa_index = 0;
 						}
 						break;
 					case 3:
-						gen = Instantiate(couple_cutsomers[custType3_count]) as GameObject;
-						gen.GetComponent<resort2_wayHolder>().customer_child = normal_sofa[custType2_count];
-						custType3_count++;
-						if (custType3_count >= couple_cutsomers.Count)
+						gen = Instantiate(couple_cutsomers[couple_customer_index]) as GameObject;
+						gen.GetComponent<resort2_wayHolder>().customer_child = normal_sofa[normal_sofa_index];
+						couple_customer_index++;
+						if (couple_customer_index >= couple_cutsomers.Count)
 						{
-							custType3_count = 0;
+							couple_customer_index = 0;
 						}
-						custType2_count++;
-						if (custType2_count >= normal_sofa.Count)
+						normal_sofa_index++;
+						if (normal_sofa_index >= normal_sofa.Count)
 						{
-							custType2_count = 0;
+							normal_sofa_index = 0;
 						}
 						break;
 				}

@@ -45,8 +45,7 @@ public class resort2_food_counter : MonoBehaviour {
 		rc_details = new resort2_counter_details ();
 		// food_name must name a method of resort2_counter_details once "_fn" is added, e.g.
 		// "Food1". The call fills this same list object.
-		object[] arguments = {get_counter_details};
-		rc_details.GetType().GetMethod (food_name + "_fn").Invoke (rc_details, arguments);
+		rc_details.GetType().GetMethod (food_name + "_fn").Invoke (rc_details, new object[] {get_counter_details});
 		// Index 1 is health, e.g. Food1 at level 2 gives 4.
 		max_health = get_counter_details [1];
 		health = get_counter_details [1];

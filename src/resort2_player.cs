@@ -357,15 +357,15 @@ public class resort2_player : MonoBehaviour
 
 	public int empty_room_count()
 	{
-		int num = 0;
+		int empty_count = 0;
 		for (int i = 0; i < this.all_rooms.Count; i++)
 		{
 			if (this.all_rooms[i].GetComponent<resort2_rooms>().isroom_empty)
 			{
-				num++;
+				empty_count++;
 			}
 		}
-		return num;
+		return empty_count;
 	}
 
 	public void checking_rooms_empty()
@@ -373,12 +373,12 @@ public class resort2_player : MonoBehaviour
 		// Nothing happens when no room is empty; in that case the black screen is not shown.
 		if (this.empty_room_count() > 0)
 		{
-			bool flag = false;
+			bool any_empty = false;
 			for (int i = 0; i < this.all_rooms.Count; i++)
 			{
 				if (this.all_rooms[i].GetComponent<resort2_rooms>().isroom_empty)
 				{
-					flag = true;
+					any_empty = true;
 					this.all_rooms[i].GetComponent<BoxCollider2D>().enabled = true;
 					this.all_rooms[i].transform.FindChild("not_empty_screen").gameObject.SetActive(false);
 					this.all_rooms[i].transform.FindChild("entry_arrow").gameObject.SetActive(true);
@@ -393,7 +393,7 @@ public class resort2_player : MonoBehaviour
 			{
 				this.disable_room[j].transform.FindChild("not_empty_screen").gameObject.SetActive(true);
 			}
-			if (flag)
+			if (any_empty)
 			{
 				this.room_black_screen.SetActive(true);
 			}

@@ -54,14 +54,12 @@ public class resort2_rooms : MonoBehaviour
 		base.transform.FindChild("orderNumber").gameObject.SetActive(false);
 		base.transform.FindChild("order_img").gameObject.SetActive(false);
 		this.rc_details = new resort2_counter_details();
-		string name = this.room_name + "_fn";
-		object[] parameters = new object[]
-		{
-			this.get_counter_details
-		};
 		// Calls the resort2_counter_details method named room_name plus "_fn", which fills
 		// get_counter_details.
-		typeof(resort2_counter_details).GetMethod(name).Invoke(this.rc_details, parameters);
+		typeof(resort2_counter_details).GetMethod(this.room_name + "_fn").Invoke(this.rc_details, new object[]
+		{
+			this.get_counter_details
+		});
 		if (base.transform.FindChild("room_grey") != null)
 		{
 			if (!PlayerPrefsX.GetBool("resort2_" + base.name + "_buy"))
@@ -81,14 +79,14 @@ public class resort2_rooms : MonoBehaviour
 
 	private void chk_rightUpgraded_room()
 	{
-		int @int;
+		int upgrade_level;
 		// Each level shows only its own upgrade child; a missing child is skipped. Levels other
 		// than 1 to 3 change nothing.
-		if ((@int = PlayerPrefs.GetInt("resort2_room" + this.counter_number + "_upgrade")) != 1)
+		if ((upgrade_level = PlayerPrefs.GetInt("resort2_room" + this.counter_number + "_upgrade")) != 1)
 		{
-			if (@int != 2)
+			if (upgrade_level != 2)
 			{
-				if (@int == 3)
+				if (upgrade_level == 3)
 				{
 					if (base.transform.FindChild("upgrade1") != null)
 					{
@@ -172,17 +170,17 @@ public class resort2_rooms : MonoBehaviour
 
 	private void gen_luggage_on_carpet()
 	{
-		int num = 0;
+		int bags_shown = 0;
 		for (int i = 0; i < this.trolly_on_carpet.transform.childCount; i++)
 		{
 			if (this.trolly_on_carpet.transform.GetChild(i).gameObject.activeSelf)
 			{
-				num++;
+				bags_shown++;
 			}
 		}
 		// The new bag takes the slot after the bags already shown; with six or more shown it keeps
 		// its old position.
-		switch (num + 1)
+		switch (bags_shown + 1)
 		{
 		case 1:
 			this.trolly_on_carpet.transform.FindChild("lugg" + this.ps_obj.room_no_allocate).transform.localPosition = new Vector3(-4.11f, -4.26f, 0f);

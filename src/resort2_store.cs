@@ -137,8 +137,7 @@ public class resort2_store : MonoBehaviour
 					// it twice.
 					if((int.Parse(value[k]))>(int)(difference.TotalSeconds))
 					{
-						int count=(int.Parse (value[k])-(int)(difference.TotalSeconds));
-						get_previous_time[k]=count;
+						get_previous_time[k]=int.Parse (value[k])-(int)(difference.TotalSeconds);
 					}
 					else
 					{

@@ -633,19 +633,19 @@ public class resort2_upgrade_ui : MonoBehaviour
 				PlayerPrefs.SetInt("Total_gem",total_gem);
 				gem_label.text=total_gem.ToString();
 				
-				int val=int.Parse(counter_name_pressed.Substring(7));
+				int counter_no=int.Parse(counter_name_pressed.Substring(7));
 				
-				int nf_val=val+1000;
+				int notification_no=counter_no+1000;
 				
 				// When notifications are blocked, the pending notification exists only as the two
-				// stored keys named after nf_val. Deleting those keys takes the place of stopping
-				// the notification.
+				// stored keys named after notification_no. Deleting those keys takes the place of
+				// stopping the notification.
 				if(gamelogic_engine.isnotification_block)
 				{	
-					PlayerPrefs.DeleteKey((nf_val).ToString());
-					PlayerPrefs.DeleteKey("Date2_"+(nf_val));
+					PlayerPrefs.DeleteKey((notification_no).ToString());
+					PlayerPrefs.DeleteKey("Date2_"+(notification_no));
 				}else{
-					store_mode_obj.stop_notification(nf_val);
+					store_mode_obj.stop_notification(notification_no);
 				}
 				
 				// Clear the timer and raise the upgrade level before set_updated_counter runs, so
@@ -658,10 +658,10 @@ public class resort2_upgrade_ui : MonoBehaviour
 				// upgrade_value and counter_timer_check are indexed by counter number minus one,
 				// the same as in buy_yes. Both are saved right away so the finished upgrade
 				// survives a restart.
-				store_mode_obj.upgrade_value[val-1]++;
+				store_mode_obj.upgrade_value[counter_no-1]++;
 				
 				PlayerPrefsX.SetIntArray("resort2_upgrade_value_key",store_mode_obj.upgrade_value);
-				store_mode_obj.counter_timer_check[val-1]=false;
+				store_mode_obj.counter_timer_check[counter_no-1]=false;
 				
 				PlayerPrefsX.SetBoolArray("counter_timer_on_resort2",store_mode_obj.counter_timer_check);
 				finish_now_stop_prompt();
