@@ -14,10 +14,6 @@ public class resort2_counter_details
 	private  float  Player_speed;
 	private  int player_cart_health;
 
-	public resort2_counter_details(){
-
-	}
-
 	/// <summary>
 	/// Speed is 4.5 at every level, so only cart health changes. Level 1 gives 3 and level 2 gives
 	/// 4. Any other value gives 5, including a missing key, which PlayerPrefs.GetInt reads as 0.

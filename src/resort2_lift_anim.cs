@@ -9,10 +9,6 @@ public class resort2_lift_anim : MonoBehaviour {
 
 	private float fill_value;
 
-	public resort2_lift_anim()
-	{
-	}
-
 	private void Start()
 	{
 		this.fill_value = 1f;

@@ -78,10 +78,6 @@ public class resort2_player : MonoBehaviour
 
 	public int facing_val_save = 1;
 
-	public resort2_player()
-	{
-	}
-
 	private void Awake()
 	{
 		if (!PlayerPrefs.HasKey("resort2_player_upgrade"))
